@@ -1,0 +1,9 @@
+public enum HitboxFrom
+{
+	LeftArm,
+	RightArm,
+	BothArms,
+	LeftLeg,
+	RightLeg,
+	BothLegs
+}

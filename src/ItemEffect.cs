@@ -1,0 +1,6 @@
+public enum ItemEffect
+{
+	Pulsing,
+	Fade,
+	None
+}

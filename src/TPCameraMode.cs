@@ -1,0 +1,6 @@
+public enum TPCameraMode
+{
+	FreeDirectional,
+	FixedAngle,
+	FixedPoint,
+}
