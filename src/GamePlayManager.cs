@@ -27,6 +27,20 @@ public class GamePlayManager : MonoBehaviour {
 	public GamePlayUIController gpuictrl;
 	void Start()
 	{
+		player.GetComponent<vThirdPersonController> ().onDead += delegate { levelFail (); };
+		foreach (Invector.v_AIController enemy in lvlmanager.GetComponentsInChildren<Invector.v_AIController> (true))
+		{
+			enemy.onDead += onEnemyDeath;
+		}
+	}
+	void onEnemyDeath(GameObject enemy)
+	{
+		deathCounter++;
+		LevelsManager.instance.acknowledgeCurrentlevelActivity (enemy);
+		if (deathCounter == lvlmanager.enemyLimit)
+		{
+			levelSuccess ();
+		}
 	}
 	void Update()//Update is called once per frame
 	{

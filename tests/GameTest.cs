@@ -25,6 +25,21 @@ public abstract class GameTest
 		Program.Step("");
 	}
 
+	// From the menu, as a player comes, into a level past its objective.
+	protected static void startLevel(int level)
+	{
+		PlayerPrefs.SetInt("levelno", level);
+		PlayerPrefs.SetInt("totallevelsno", level);
+		load("MainMenu");
+		load("GamePlayScene");
+		play("Objective skipObjectives");
+	}
+
+	protected static void kill(params string[] enemies)
+	{
+		foreach (var enemy in enemies) play(enemy + " TakeDamage 1000");
+	}
+
 	protected static void play(params string[] commands)
 	{
 		foreach (var command in commands) Program.Step(command);
