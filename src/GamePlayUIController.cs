@@ -208,6 +208,7 @@ public class GamePlayUIController : MonoBehaviour {
 			SoundManager.instance.effectsButton.Play ();
 		}
 		helpScreen.SetActive (false);
+		InfoPanel.SetActive (false);
 		helpHorse.SetActive (false);
 		helpPlayer.SetActive (false);
 	}

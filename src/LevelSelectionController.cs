@@ -51,11 +51,10 @@ public class LevelSelectionController : MonoBehaviour {
 		if(PlayerPrefs.GetInt("totallevelsno") == 0)
 		{
 			PlayerPrefs.SetInt("totallevelsno",1);
-		}else{
+		}
 		for(int i = 0; i < PlayerPrefs.GetInt("totallevelsno");i++)
 		{
 			lockImg[i].SetActive(false);
-		}
 		}
 	}
 	public void leftArrowClicked ()
