@@ -95,9 +95,13 @@ public class GamePlayTests : GameTest
 		Assert.Null(find("Enemy4_3"));
 		kill("Enemy4_2");
 		Assert.NotNull(find("Enemy4_3"));
-		kill("Enemy4_3", "Enemy4_4");
+		kill("Enemy4_3");
+		Assert.Null(find("Enemy4_5"));
+		kill("Enemy4_4");
 		Assert.NotNull(find("Enemy4_5"));
-		kill("Enemy4_5", "Enemy4_6");
+		kill("Enemy4_5");
+		Assert.Null(find("Enemy4_7"));
+		kill("Enemy4_6");
 		Assert.NotNull(find("Enemy4_7"));
 		Assert.Null(find("LevelCompletePanel"));
 		kill("Enemy4_7");
