@@ -17,8 +17,8 @@ public static class Program
 	{
 		Scenes.Register();
 		SceneManager.LoadScene("Splash");
-		string line = "";
-		Step(line);
+		Step("");
+		string line;
 		while (!Application.quitRequested && (line = Console.ReadLine()) != null) Step(line);
 	}
 
@@ -38,7 +38,7 @@ public static class Program
 			switch (words[0])
 			{
 				case "wait":
-					for (float t = 0; t < float.Parse(words[1], CultureInfo.InvariantCulture) - frame / 2; t += frame) Engine.RunFrame(frame);
+					for (int n = (int)Math.Round(float.Parse(words[1], CultureInfo.InvariantCulture) / frame); n > 0; n--) Engine.RunFrame(frame);
 					break;
 				case "key":
 					Input.PressKey(Enum.Parse<KeyCode>(words[1]));
