@@ -89,7 +89,7 @@ public class GamePlayManager : MonoBehaviour {
 			gpuictrl.removeads.SetActive(true);
 		}
 		checkNextLevel ();
-		if(PlayerPrefs.GetInt("levelno") != 10 && PlayerPrefs.GetInt("rateus") != 1)
+		if(PlayerPrefs.GetInt("levelno") <= 10 && PlayerPrefs.GetInt("rateus") != 1)
 		{
 			checkRateUsVisibleTime();
 		}

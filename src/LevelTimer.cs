@@ -23,7 +23,8 @@ public class LevelTimer : MonoBehaviour {
 			CancelInvoke ();
 		}else {
 			minute -= 1;
-			countdown = 60;
+			countdown = 59;
+			this.gameObject.GetComponent<Text> ().text = minute.ToString() +" : "+ countdown.ToString ();
 		}
 	}
 	// Update is called once per frame

@@ -131,6 +131,8 @@ public class GamePlayTests : GameTest
 		Assert.Equal("2 : 59", timer.text);
 		play("GamePlayUI pauseResume", "wait 1");
 		Assert.Equal("2 : 58", timer.text);
+		play("Timer countdown 0", "wait 1");
+		Assert.Equal("1 : 59", timer.text);
 		play("Timer minute 0", "Timer countdown 1", "wait 2.1");
 		Assert.NotNull(find("TimesUpPanel"));
 		Assert.Null(find("LevelFailPanel"));
@@ -204,6 +206,19 @@ public class GamePlayTests : GameTest
 		Assert.Equal(2, PlayerPrefs.GetInt("rateuscount"));
 		play("GamePlayUI levelCompleteMainMenu");
 		Assert.NotNull(find("MainMenu"));
+	}
+
+	[Fact]
+	public void rateUsCountsLevelNineButNotTheLastLevel()
+	{
+		PlayerPrefs.SetInt("rateuscount", 2);
+		startLevel(9);
+		kill("Enemy9_1", "Enemy9_2", "Enemy9_3");
+		Assert.NotNull(find("RateUsPanel"));
+		PlayerPrefs.SetInt("rateuscount", 2);
+		startLevel(10);
+		kill("Enemy10_1", "Enemy10_2", "Enemy10_3", "Enemy10_4");
+		Assert.Null(find("RateUsPanel"));
 	}
 
 	[Fact]
