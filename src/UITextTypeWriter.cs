@@ -131,9 +131,7 @@ public class UITextTypeWriter : MonoBehaviour
 
 	public void skipObjectives ()
 	{
-		const string stylePlayerPrefsKey = "levelno";
-
-		int levelnumber = PlayerPrefs.GetInt (stylePlayerPrefsKey);
+		int levelnumber = PlayerPrefs.GetInt ("levelno");
 
 		gpmanager.lvlmanager.levelsArray [levelnumber - 1].SetActive (true);
 
